@@ -1174,7 +1174,7 @@ namespace image_translate
             string default_value = "1";
             if (first_element == 1)
             {
-                INIHelper.Write("翻译组件", "源语言", "cn");
+                INIHelper.Write("翻译组件", "源语言", "zh");
                 INIHelper.Write("翻译组件", "目标语言", "enl,thl");
                 INIHelper.Write("翻译组件", "路径", Environment.CurrentDirectory);
                 INIHelper.Write("翻译组件", "打开翻译结果", "0");

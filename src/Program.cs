@@ -20,4 +20,19 @@ namespace image_translate
 	/// Callback with no arguments or result, run on an unhandled exception.
 	/// </summary>
 	public delegate void External_Operate_at_UnhandledException();
+
+	static class Program
+	{
+		/// <summary>
+		/// Keeps the arguments (after an upgrade: the old process id and the old folder) and runs the main window.
+		/// </summary>
+		[System.STAThread]
+		static void Main(string[] args)
+		{
+			DotNet_Context_Env.start_up_args = args;
+			Application.EnableVisualStyles();
+			Application.SetCompatibleTextRenderingDefault(false);
+			Application.Run(new Main_form());
+		}
+	}
 }
