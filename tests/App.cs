@@ -131,9 +131,19 @@ namespace image_translate.Tests
             get { return Do(() => Form.Text); }
         }
 
+        /// <summary>Selects the button's tab, as a user must, and clicks it.</summary>
         public void Click(string name)
         {
-            Do(() => Get<Button>(name).PerformClick());
+            Do(() =>
+            {
+                Button button = Get<Button>(name);
+                TabPage page = button.Parent as TabPage;
+                if (page != null)
+                {
+                    ((TabControl)page.Parent).SelectedTab = page;
+                }
+                button.PerformClick();
+            });
         }
 
         public void Set(string name, string text)
