@@ -236,13 +236,13 @@ namespace image_translate
                                     Uri myUri = new Uri(item.sourceUrl);
                                     string filename_temp = HttpUtility.UrlDecode(myUri.Segments.Last());
                                     // The uploaded name is "renrivik38_<index><ext>", so the text
-                                    // between the 10-character prefix and the first '.' is the
+                                    // between the 11-character prefix and the first '.' is the
                                     // index into Auto_Translate.file_names. Example:
-                                    // "renrivik38_12.png" gives start 0+10=10 and '.' at 12, so the
-                                    // length is 12-0-10=2 and the result is "12". This must keep
+                                    // "renrivik38_12.png" gives start 0+11=11 and '.' at 13, so the
+                                    // length is 13-0-11=2 and the result is "12". This must keep
                                     // the same naming as upload_file_oss_Thread and
                                     // star_Translate_thread2.
-                                    string temp_id = filename_temp.Substring(filename_temp.IndexOf("renrivik38_") + 10, filename_temp.IndexOf(".") - filename_temp.IndexOf("renrivik38_") - 10);
+                                    string temp_id = filename_temp.Substring(filename_temp.IndexOf("renrivik38_") + 11, filename_temp.IndexOf(".") - filename_temp.IndexOf("renrivik38_") - 11);
                                     // The result keeps the original file name inside the language
                                     // folder, so a later run overwrites results that have the same
                                     // name.

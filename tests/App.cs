@@ -47,6 +47,8 @@ namespace image_translate.Tests
             Auto_Translate.port = Port.ToString();
             Auto_Translate.ali_oss_endpoint = "http://127.0.0.1:" + Port + "/oss";
             Auto_Translate.ali_oss_bucket = "renrivik";
+            Auto_Translate.ali_AccessKey_ID = "test-key-id";
+            Auto_Translate.ali_AccessKey_Secret = "test-key-secret";
             DefaultAcsClient.Endpoint = "http://127.0.0.1:" + Port + "/mt";
             Auto_Translate.file_names = null;
             if (with_server)
@@ -144,6 +146,18 @@ namespace image_translate.Tests
                 }
                 button.PerformClick();
             });
+        }
+
+        /// <summary>Clicks without waiting for the handler, which may be held by a question.</summary>
+        public void ClickLater(string name)
+        {
+            Form.BeginInvoke(new Action(() => Click(name)));
+        }
+
+        /// <summary>Answers a modal question (a message box) as its button would.</summary>
+        public static void Answer(Form question, DialogResult answer)
+        {
+            question.Invoke(new Action(() => question.Controls.OfType<Button>().Single(b => b.Text == answer.ToString()).PerformClick()));
         }
 
         public void Set(string name, string text)
