@@ -68,13 +68,13 @@ namespace image_translate
             }
         }
 
-        /// <summary>The stored login: phone and AES password from the settings file.</summary>
+        /// <summary>The logged-in user: phone and AES password.</summary>
         private static Dictionary<string, object> user()
         {
             return new Dictionary<string, object>
             {
-                { "cell_no", INIHelper.Read("用户信息", "手机号", "00000000000") },
-                { "password", INIHelper.Read("用户信息", "AES密码的MD5", "0") },
+                { "cell_no", DotNet_Context_Env.cell_No },
+                { "password", DotNet_Context_Env.Password },
                 { "uuid", DotNet_Context_Env.uuid }
             };
         }

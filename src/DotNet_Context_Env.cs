@@ -43,13 +43,17 @@ namespace image_translate
         public static long last_bord_info_id;
 
         /// <summary>
-        /// Puts the session state back to a logged-out start; the start-up arguments stay.
+        /// Sets the session state for a new start: the login stored in the settings file (none when
+        /// the phone is the logged-out marker), nothing running, no plans yet. The start-up
+        /// arguments stay.
         /// </summary>
         public static void init()
         {
-            cell_No = string.Empty;
-            Password = string.Empty;
-            server_UUID = string.Empty;
+            string phone = INIHelper.Read("用户信息", "手机号", "00000000000");
+            bool logged_in = phone != "00000000000";
+            cell_No = logged_in ? phone : string.Empty;
+            Password = logged_in ? INIHelper.Read("用户信息", "AES密码的MD5", string.Empty) : string.Empty;
+            server_UUID = logged_in ? INIHelper.Read("用户信息", "UUID", string.Empty) : string.Empty;
             path_of_Translate_picture = string.Empty;
             big_thread_run = false;
             Is_busy = false;

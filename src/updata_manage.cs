@@ -48,7 +48,7 @@ namespace image_translate
             label_state.Refresh();
             try
             {
-                string program_folder = Application.StartupPath.TrimEnd(Path.DirectorySeparatorChar);
+                string program_folder = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
                 string new_folder = Path.Combine(Path.GetDirectoryName(program_folder), "image_translate_" + DotNet_Context_Env.Get_soft_version_str(respond.Target_version));
                 string package = Path.Combine(Path.GetTempPath(), "image_translate_" + respond.Target_version + ".zip");
                 new WebClient().DownloadFile(respond.Download_url, package);

@@ -83,7 +83,10 @@ namespace image_translate.Tests
             {
                 return;
             }
-            Do(() => Form.Close());
+            if (ui.IsAlive && Form.IsHandleCreated)
+            {
+                Do(() => Form.Close());
+            }
             ui.Join(10000);
             DotNet_Context_Env.need_to_die = true;
             Thread.Sleep(400);
@@ -216,7 +219,7 @@ namespace image_translate.Tests
         public static Form Find_form(string name, int seconds = 30)
         {
             Form found = null;
-            Wait(() => (found = Application.OpenForms.Cast<Form>().ToList().FirstOrDefault(f => f.GetType().Name == name)) != null, "form " + name, seconds);
+            Wait(() => (found = Application.OpenForms.Cast<Form>().ToList().FirstOrDefault(f => f.GetType().Name == name && f.IsHandleCreated && f.Visible)) != null, "form " + name, seconds);
             return found;
         }
     }
