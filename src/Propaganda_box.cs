@@ -24,8 +24,10 @@ namespace image_translate
             Controls.Add(label_content);
             Controls.Add(label_title);
             close_timer.Interval = Math.Max(1, Display_time) * 1000;
-            close_timer.Tick += delegate { close_timer.Stop(); Close(); };
+            // A window disabled by another's modal dialog ignores Close, so it is tried again each second.
+            close_timer.Tick += delegate { close_timer.Interval = 1000; Close(); };
             Load += delegate { close_timer.Start(); };
+            FormClosed += delegate { close_timer.Stop(); };
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace image_translate
     /// <summary>
     /// The upgrade dialog. Upgrading fetches the new version's zip from the server's answer,
     /// unpacks it into a new folder beside the program folder, starts the image_translate.exe found
-    /// there with this process id and this program folder, and ends this program. A manual upgrade
+    /// there with this process id and this program folder, and ends this program by closing its windows. A manual upgrade
     /// can be declined; a Force one can only go ahead.
     /// </summary>
     public class updata_manage : Form
@@ -62,13 +62,29 @@ namespace image_translate
                 LogHelper.WriteLine(DateTime.Now + "启动新版本:" + new_exe);
                 Process.Start(new_exe, Process.GetCurrentProcess().Id + " \"" + program_folder + "\"");
                 upgrading = true;
-                Application.Exit();
+                Close();
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLine(DateTime.Now + "升级失败:" + ex);
                 label_state.Text = "升级失败:" + ex.Message;
                 button_upgrade.Enabled = true;
+            }
+        }
+
+        /// <summary>
+        /// Ends this program once the dialog is closed after an upgrade: each open window closes on
+        /// its own thread, and the main window closing ends Main.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (upgrading)
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    form.BeginInvoke(new Action(form.Close));
+                }
             }
         }
     }
