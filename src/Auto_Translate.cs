@@ -79,11 +79,12 @@ namespace image_translate
             };
         }
 
-        private static Dictionary<string, object> user(string key, object value, string key2, object value2)
+        /// <summary>The logged-in user with a picture count and the target languages.</summary>
+        private static Dictionary<string, object> user(int count, string targets)
         {
             Dictionary<string, object> body = user();
-            body[key] = value;
-            body[key2] = value2;
+            body["count"] = count;
+            body["targets"] = targets;
             return body;
         }
 
@@ -101,13 +102,13 @@ namespace image_translate
         public static Json_Respond_UnifyData httpRequest_user_Permission_query4(int count, string targets)
         {
             int files = file_names == null ? 1 : file_names.Length;
-            return Call<Json_Respond_UnifyData>("user_Permission_query", user("count", files * count, "targets", targets));
+            return Call<Json_Respond_UnifyData>("user_Permission_query", user(files * count, targets));
         }
 
         /// <summary>Reports count translated pictures; obj is what is left.</summary>
         public static Json_Respond_UnifyData httpRequest_user_purse_count_value_updata(int count, string targets)
         {
-            return Call<Json_Respond_UnifyData>("user_purse_count_value_updata", user("count", count, "targets", targets));
+            return Call<Json_Respond_UnifyData>("user_purse_count_value_updata", user(count, targets));
         }
 
         /// <summary>id 0 and the balance text in obj.</summary>

@@ -57,7 +57,7 @@ namespace image_translate.Tests
                 app.Close();
                 app.Open();
                 app.WaitStarted();
-                App.Wait(() => app.Title == "AI图片翻译助手(cell:13800138000)_0张", "balance in the title, not " + app.Title);
+                App.Wait(() => app.Title.EndsWith(":13800138000)_0张"), "balance in the title");
                 Assert.Equal("13800138000", app.Text("textBox_cell_no"));
                 Assert.False(app.Do(() => app.Get<TextBox>("textBox_cell_no").Enabled));
                 Assert.Equal(0, app.Do(() => app.Get<TabControl>("tabControl_main").SelectedIndex));

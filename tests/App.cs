@@ -83,9 +83,13 @@ namespace image_translate.Tests
             {
                 return;
             }
-            if (ui.IsAlive && Form.IsHandleCreated)
+            try
             {
-                Do(() => Form.Close());
+                // Not Invoke: a window that is already closing may never run it.
+                Form.BeginInvoke(new Action(Form.Close));
+            }
+            catch (InvalidOperationException)
+            {
             }
             ui.Join(10000);
             DotNet_Context_Env.need_to_die = true;
@@ -219,7 +223,18 @@ namespace image_translate.Tests
         public static Form Find_form(string name, int seconds = 30)
         {
             Form found = null;
-            Wait(() => (found = Application.OpenForms.Cast<Form>().ToList().FirstOrDefault(f => f.GetType().Name == name && f.IsHandleCreated && f.Visible)) != null, "form " + name, seconds);
+            Wait(() =>
+            {
+                try
+                {
+                    found = Application.OpenForms.Cast<Form>().ToList().FirstOrDefault(f => f.GetType().Name == name && f.IsHandleCreated && f.Visible);
+                }
+                catch (InvalidOperationException)
+                {
+                    // The list changed while it was read; look again.
+                }
+                return found != null;
+            }, "form " + name, seconds);
             return found;
         }
     }

@@ -122,6 +122,19 @@ namespace image_translate.Tests
         }
 
         [Fact]
+        public void Without_a_server_the_round_stops_at_the_queue()
+        {
+            using (App app = new App(with_server: false).Open())
+            {
+                string folder = Pictures(app, 1);
+                app.Set("textBox_path_of_picture", folder);
+                app.Click("button_start_trans");
+                app.WaitLog(",964服务器连接失败");
+                Assert.False(Directory.Exists(folder + "_en"));
+            }
+        }
+
+        [Fact]
         public void Each_check_of_the_start_button_answers_in_the_log_and_changes_nothing()
         {
             using (App app = new App().Open())

@@ -41,11 +41,24 @@ namespace image_translate.Tests
         }
 
         [Fact]
-        public void A_newer_version_is_fetched_unpacked_beside_the_program_and_started_with_this_process_and_folder()
+        public void A_newer_version_opens_the_upgrade_dialog_which_a_manual_upgrade_may_decline()
+        {
+            using (App app = new App(edit_data: d => d["upgrade"]["Target_version"] = "1001").Open())
+            {
+                Form dialog = App.Find_form("updata_manage");
+                Assert.Equal("当前版本:V1.0.0.0   新版本:V1.0.0.1", (string)dialog.Invoke(new Func<string>(() => dialog.Controls["label_versions"].Text)));
+                dialog.Invoke(new Action(() => ((Button)dialog.Controls["button_cancel"]).PerformClick()));
+                App.Wait(() => !Application.OpenForms.Cast<Form>().Contains(dialog), "the dialog to close");
+                Assert.True(app.Do(() => app.Form.Visible));
+            }
+        }
+
+        [Fact]
+        public void A_forced_other_version_cannot_be_declined_and_is_unpacked_beside_the_program_and_started_with_this_process_and_folder()
         {
             string program_folder = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
-            string new_folder = Path.Combine(Path.GetDirectoryName(program_folder), "image_translate_V1.0.0.1");
-            using (App app = new App(edit_data: d => d["upgrade"] = Newtonsoft.Json.Linq.JObject.FromObject(new { Target_version = "1001", manual_or_Force = "manual", package = "new.zip" })))
+            string new_folder = Path.Combine(Path.GetDirectoryName(program_folder), "image_translate_V9.9.9");
+            using (App app = new App(edit_data: d => d["upgrade"] = Newtonsoft.Json.Linq.JObject.FromObject(new { Target_version = "999", manual_or_Force = "Force", package = "new.zip" })))
             {
                 string record = Path.Combine(app.Dir, "started.txt");
                 string package = Path.Combine(app.Dir, "package");
@@ -53,7 +66,11 @@ namespace image_translate.Tests
                 ZipFile.CreateFromDirectory(package, Path.Combine(app.Dir, "new.zip"));
                 app.Open();
                 Form dialog = App.Find_form("updata_manage");
-                Assert.Equal("当前版本:V1.0.0.0   新版本:V1.0.0.1", (string)dialog.Invoke(new Func<string>(() => dialog.Controls["label_versions"].Text)));
+                Assert.False((bool)dialog.Invoke(new Func<bool>(() => dialog.Controls["button_cancel"].Enabled)));
+                dialog.Invoke(new Action(dialog.Close));
+                Thread.Sleep(300);
+                Assert.True(dialog.Visible);
+
                 dialog.Invoke(new Action(() => ((Button)dialog.Controls["button_upgrade"]).PerformClick()));
                 App.Wait(() => File.Exists(record) && File.ReadAllLines(record).Length == 2, "the new version to start");
                 Assert.Equal(new[] { Process.GetCurrentProcess().Id.ToString(), program_folder }, File.ReadAllLines(record));

@@ -16,18 +16,17 @@ namespace Aliyun.Acs.Core.Profile
     {
         string RegionId { get; }
         string AccessKeyId { get; }
-        string AccessKeySecret { get; }
     }
 
     public class DefaultProfile : IClientProfile
     {
         public string RegionId { get; private set; }
         public string AccessKeyId { get; private set; }
-        public string AccessKeySecret { get; private set; }
 
+        /// <summary>The secret would sign the requests; the stub server checks no signature.</summary>
         public static DefaultProfile GetProfile(string regionId, string accessKeyId, string secret)
         {
-            return new DefaultProfile { RegionId = regionId, AccessKeyId = accessKeyId, AccessKeySecret = secret };
+            return new DefaultProfile { RegionId = regionId, AccessKeyId = accessKeyId };
         }
     }
 }
@@ -44,7 +43,6 @@ namespace Aliyun.Acs.Core
 {
     public class HttpResponse
     {
-        public int Status { get; set; }
         public byte[] Content { get; set; }
     }
 
@@ -93,7 +91,7 @@ namespace Aliyun.Acs.Core
                 throw new ServerException(request.ActionName + ": " + e.Message, e);
             }
             T response = JsonConvert.DeserializeObject<T>(Encoding.UTF8.GetString(content));
-            response.HttpResponse = new HttpResponse { Status = 200, Content = content };
+            response.HttpResponse = new HttpResponse { Content = content };
             return response;
         }
     }

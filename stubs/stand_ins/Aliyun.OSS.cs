@@ -33,8 +33,7 @@ namespace Aliyun.OSS
 {
     public enum SignHttpMethod
     {
-        Get,
-        Put
+        Get
     }
 
     public class DeleteObjectsRequest

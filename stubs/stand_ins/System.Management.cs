@@ -10,7 +10,7 @@ using System.Linq;
 
 namespace System.Management
 {
-    public class ManagementClass : IDisposable
+    public class ManagementClass
     {
         private static readonly string[] EdxFlags =
         {
@@ -76,10 +76,6 @@ namespace System.Management
             int baseFamily = Math.Min(family, 0xF);
             uint eax = (uint)(stepping & 0xF | (model & 0xF) << 4 | baseFamily << 8 | (model >> 4) << 16 | (family - baseFamily) << 20);
             return edx.ToString("X8") + eax.ToString("X8");
-        }
-
-        public void Dispose()
-        {
         }
     }
 
