@@ -259,7 +259,7 @@ namespace image_translate
                                             // Counted only after the download succeeds. A failed
                                             // download is written to the log file only and leaves
                                             // the count unchanged.
-                                            Auto_Translate.succeed_count++;
+                                            Interlocked.Increment(ref Auto_Translate.succeed_count);
                                             this.Invoke(new EventHandler(delegate {
                                                 label_Progress.Text = "当前翻译进度:" + Auto_Translate.progress.ToString("f2") + "%";
                                                 textBox_LOG.AppendText(Environment.NewLine);
@@ -359,7 +359,7 @@ namespace image_translate
                             WebClient myWebClient = new WebClient();
 
                             myWebClient.DownloadFile(response.Data.Url, file_save_name);
-                            Auto_Translate.succeed_count++;
+                            Interlocked.Increment(ref Auto_Translate.succeed_count);
                             this.Invoke(new EventHandler(delegate {
                                 label_Progress.Text = "当前翻译进度:" + Auto_Translate.progress.ToString("f2") + "%";
                                 textBox_LOG.AppendText(Environment.NewLine);
@@ -401,7 +401,7 @@ namespace image_translate
                     }));
 
                 }
-                catch (Aliyun.OSS.Common.ClientException ex)
+                catch (Aliyun.Acs.Core.Exceptions.ClientException ex)
                 {
                     Auto_Translate.Semaphore_Translate.Release();
                     LogHelper.WriteLine(DateTime.Now.ToString() + "345行" + ex);
@@ -542,12 +542,19 @@ namespace image_translate
         /// </summary>
         private void button_start_trans_ClickV2(object sender, EventArgs e)
         {
+            // A run in progress, or a batch run between its batches, refuses a second start.
+            if (DotNet_Context_Env.Is_busy || DotNet_Context_Env.big_thread_run)
+            {
+                this.textBox_LOG.AppendText(Environment.NewLine);
+                this.textBox_LOG.AppendText(DateTime.Now.ToString() + "翻译引擎正在工作,请稍等..");
+                return;
+            }
             Auto_Translate.cpuid = DotNet_Context_Env.uuid;
             LogHelper.WriteLog(DateTime.Now.ToString() + "翻译键按下");
             #region ui设置
 
-            // The settings are written before any check. A rejected run still remembers them, and
-            // the worker thread reads 翻译前删除老照片 back from this file.
+            // The settings are written before the checks below. A rejected run still remembers them,
+            // and the worker thread reads 翻译前删除老照片 back from this file.
             if (radioButton_cn.Checked)
             {
                 INIHelper.Write("翻译组件", "源语言", "zh");
@@ -765,40 +772,40 @@ namespace image_translate
             LogHelper.WriteLog(DateTime.Now.ToString() + "翻译引擎参数保存完成");
             // Old results are deleted here, once, for both modes. In batch mode Rebuild_folders is
             // later called with no deletion, so this is the only place they are cleared.
-            if (checkBox_thl.Checked && checkBox_need_clear.Checked)
+            if (checkBox_thl.Checked && checkBox_need_clear.Checked && radioButton_cn.Checked)
             {
                 del_folders("_th");
             }
-            if (checkBox_ko.Checked && checkBox_need_clear.Checked)
+            if (checkBox_ko.Checked && checkBox_need_clear.Checked && radioButton_cn.Checked)
             {
                 del_folders("_ko");
             }
-            if (checkBox_myl.Checked && checkBox_need_clear.Checked)
+            if (checkBox_myl.Checked && checkBox_need_clear.Checked && radioButton_cn.Checked)
             {
                 del_folders("_ms");
             }
-            if (checkBox_vnl.Checked && checkBox_need_clear.Checked)
+            if (checkBox_vnl.Checked && checkBox_need_clear.Checked && radioButton_cn.Checked)
             {
                 del_folders("_vi");
             }
-            if (checkBox_zh_TW.Checked && checkBox_need_clear.Checked)
+            if (checkBox_zh_TW.Checked && checkBox_need_clear.Checked && radioButton_cn.Checked)
             {
                 del_folders("_zh-TW");
             }
 
-            if (checkBox_jpl.Checked && checkBox_need_clear.Checked)
+            if (checkBox_jpl.Checked && checkBox_need_clear.Checked && radioButton_cn.Checked)
             {
                 del_folders("_ja");
             }
-            if (checkBox_idl.Checked && checkBox_need_clear.Checked)
+            if (checkBox_idl.Checked && checkBox_need_clear.Checked && radioButton_cn.Checked)
             {
                 del_folders("_id");
             }
-            if (checkBox_enl.Checked && checkBox_need_clear.Checked)
+            if (checkBox_enl.Checked && checkBox_need_clear.Checked && radioButton_cn.Checked)
             {
                 del_folders("_en");
             }
-            if (checkBox_zh.Checked && checkBox_need_clear.Checked)
+            if (checkBox_zh.Checked && checkBox_need_clear.Checked && radioButton_cn.Checked == false)
             {
                 del_folders("_zh");
             }
@@ -815,6 +822,8 @@ namespace image_translate
                 del_folders("_ru");
             }
 
+            // Set here, before the manager thread runs, so a second click at once is refused.
+            DotNet_Context_Env.Is_busy = true;
             // More files than split_point_count go to the batch manager. Otherwise the files are
             // copied straight into Auto_Translate.file_names for a single round.
             if (DotNet_Context_Env.ALL_PIC_file_names.Length > DotNet_Context_Env.split_point_count)
@@ -1223,7 +1232,8 @@ namespace image_translate
                 this.checkBox_enl.Checked = true;
 
             }
-            if (to_lang.Contains("zh"))
+            // "zh-TW" is traditional Chinese alone; it does not tick simplified Chinese.
+            if (to_lang.Replace("zh-TW", "").Contains("zh"))
             {
                 this.checkBox_zh.Checked = true;
 
@@ -1413,7 +1423,6 @@ namespace image_translate
                 this.Invoke(new EventHandler(delegate {
                     textBox_LOG.AppendText(Environment.NewLine);
                     textBox_LOG.AppendText(DateTime.Now.ToString() + "翻译管理20章分线程" + i.ToString() + "启动");
-                    DotNet_Context_Env.Is_busy = false;
                 }));
                 // Batches run one after another. Each batch overwrites the shared
                 // Auto_Translate.file_names, succeed_count and output_location, so the next batch
@@ -1442,7 +1451,6 @@ namespace image_translate
                 this.Invoke(new EventHandler(delegate {
                     textBox_LOG.AppendText(Environment.NewLine);
                     textBox_LOG.AppendText(DateTime.Now.ToString() + "翻译管理20章分线程最后一个");
-                    DotNet_Context_Env.Is_busy = false;
                 }));
                 Translate_mange_Thread.Join();
                 LogHelper.WriteLine("1251剩余处理分线程:" + Translate_mange_Thread.Name + "执行完成");
@@ -1642,7 +1650,7 @@ namespace image_translate
             // Read back from the INI file, which the click handler has already written from
             // checkBox_need_clear.
             string del_old = INIHelper.Read("翻译组件", "翻译前删除老照片", default_value);
-            if (checkBox_thl.Checked)
+            if (checkBox_thl.Checked && radioButton_cn.Checked)
             {
                 // In batch mode the folders are kept between batches, otherwise each batch would
                 // wipe the previous batch's results. Batch mode clears old results once, in the
@@ -1666,7 +1674,7 @@ namespace image_translate
                 temp_lang += "th,";
                 target_count++;
             }
-            if (checkBox_ko.Checked)
+            if (checkBox_ko.Checked && radioButton_cn.Checked)
             {
                 if (DotNet_Context_Env.big_thread_run)
                 {
@@ -1687,7 +1695,7 @@ namespace image_translate
                 temp_lang += "ko,";
                 target_count++;
             }
-            if (checkBox_myl.Checked)
+            if (checkBox_myl.Checked && radioButton_cn.Checked)
             {
                 if (DotNet_Context_Env.big_thread_run)
                 {
@@ -1708,7 +1716,7 @@ namespace image_translate
                 temp_lang += "ms,";
                 target_count++;
             }
-            if (checkBox_vnl.Checked)
+            if (checkBox_vnl.Checked && radioButton_cn.Checked)
             {
                 if (DotNet_Context_Env.big_thread_run)
                 {
@@ -1729,7 +1737,7 @@ namespace image_translate
                 temp_lang += "vi,";
                 target_count++;
             }
-            if (checkBox_zh_TW.Checked)
+            if (checkBox_zh_TW.Checked && radioButton_cn.Checked)
             {
                 if (DotNet_Context_Env.big_thread_run)
                 {
@@ -1750,7 +1758,7 @@ namespace image_translate
                 temp_lang += "zh-TW,";
                 target_count++;
             }
-            if (checkBox_jpl.Checked)
+            if (checkBox_jpl.Checked && radioButton_cn.Checked)
             {
                 if (DotNet_Context_Env.big_thread_run)
                 {
@@ -1772,7 +1780,7 @@ namespace image_translate
                 target_count++;
             }
 
-            if (checkBox_idl.Checked)
+            if (checkBox_idl.Checked && radioButton_cn.Checked)
             {
                 if (DotNet_Context_Env.big_thread_run)
                 {
@@ -1793,7 +1801,7 @@ namespace image_translate
                 temp_lang += "id,";
                 target_count++;
             }
-            if (checkBox_enl.Checked)
+            if (checkBox_enl.Checked && radioButton_cn.Checked)
             {
                 if (DotNet_Context_Env.big_thread_run)
                 {
@@ -1814,7 +1822,7 @@ namespace image_translate
                 temp_lang += "en,";
                 target_count++;
             }
-            if (checkBox_zh.Checked)
+            if (checkBox_zh.Checked && radioButton_cn.Checked == false)
             {
                 if (DotNet_Context_Env.big_thread_run)
                 {

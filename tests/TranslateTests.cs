@@ -59,6 +59,8 @@ namespace image_translate.Tests
                 app.Do(() => app.Get<CheckBox>("checkBox_need_clear").Checked = true);
 
                 app.Click("button_start_trans");
+                app.Click("button_start_trans");
+                app.WaitLog("翻译引擎正在工作,请稍等..");
                 app.WaitLog("亲,翻译任务完成了,所有图片翻译成功~!", 60);
 
                 Assert.Contains("需要翻译图片总数=4,成功=4张", app.Log);
@@ -81,6 +83,26 @@ namespace image_translate.Tests
                 Assert.Equal("zh", INIHelper.Read("翻译组件", "源语言", ""));
                 Assert.Equal("th,en,", INIHelper.Read("翻译组件", "目标语言", ""));
                 Assert.Equal(folder, INIHelper.Read("翻译组件", "路径", ""));
+            }
+        }
+
+        [Fact]
+        public void An_English_source_translates_to_Chinese_and_leaves_the_results_of_targets_it_disables()
+        {
+            using (App app = new App().Open())
+            {
+                string folder = Pictures(app, 1);
+                Ready(app, folder, "checkBox_thl");
+                Directory.CreateDirectory(folder + "_th");
+                File.WriteAllText(Path.Combine(folder + "_th", "old.png"), "old result");
+                app.Do(() => app.Get<RadioButton>("radioButton_en").Checked = true);
+                app.Do(() => app.Get<CheckBox>("checkBox_zh").Checked = true);
+                app.Click("button_start_trans");
+                app.WaitLog("亲,翻译任务完成了,所有图片翻译成功~!", 60);
+                Assert.Contains("翻译文件夹准备完成,翻译引擎启动,翻译zh,等语言", app.Log);
+                Assert.Contains("需要翻译图片总数=1,成功=1张", app.Log);
+                Assert.Equal(new[] { "p0.png" }, Directory.GetFiles(folder + "_zh").Select(Path.GetFileName));
+                Assert.Equal("old result", File.ReadAllText(Path.Combine(folder + "_th", "old.png")));
             }
         }
 

@@ -37,6 +37,12 @@ namespace Aliyun.Acs.Core.Exceptions
     {
         public ServerException(string message, Exception inner) : base(message, inner) { }
     }
+
+    /// <summary>The request got no answer at all, as when the service can't be reached.</summary>
+    public class ClientException : Exception
+    {
+        public ClientException(string message, Exception inner) : base(message, inner) { }
+    }
 }
 
 namespace Aliyun.Acs.Core
@@ -89,6 +95,10 @@ namespace Aliyun.Acs.Core
             catch (WebException e) when (e.Response != null)
             {
                 throw new ServerException(request.ActionName + ": " + e.Message, e);
+            }
+            catch (WebException e)
+            {
+                throw new ClientException(request.ActionName + ": " + e.Message, e);
             }
             T response = JsonConvert.DeserializeObject<T>(Encoding.UTF8.GetString(content));
             response.HttpResponse = new HttpResponse { Content = content };
