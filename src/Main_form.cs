@@ -341,7 +341,6 @@ namespace image_translate
                 GetImageTranslateResponse response = null;
                 try
                 {
-                    response = null;
                     // The semaphore is released after the call and in each catch below. Every exit
                     // from this try must release it, or the other workers block on WaitOne.
                     Auto_Translate.Semaphore_Translate.WaitOne();
@@ -664,7 +663,7 @@ namespace image_translate
                 return;
             }
             string temp_path = textBox_path_of_picture.Text;
-            if (temp_path == "" || temp_path == string.Empty)
+            if (temp_path == string.Empty)
             {
                 this.textBox_LOG.AppendText(Environment.NewLine);
                 this.textBox_LOG.AppendText(DateTime.Now.ToString() + ",574 图片文件夹不存在");
@@ -881,7 +880,7 @@ namespace image_translate
             #region ui设置
 
             Auto_Translate.path_of_Translate_picture = textBox_path_of_picture.Text;
-            if (Auto_Translate.path_of_Translate_picture == "" || Auto_Translate.path_of_Translate_picture == string.Empty)
+            if (Auto_Translate.path_of_Translate_picture == string.Empty)
             {
                 button_start_trans.Text = "开始翻译";
                 button_start_trans.Enabled = true;
@@ -1392,7 +1391,7 @@ namespace image_translate
             // Splits the full list into fixed-size batches. Example: 47 files with
             // split_point_count 20 gives quotient 2 and remainder 7, so two batches of 20 and then
             // one of 7.
-            int quotient = (int)(i / DotNet_Context_Env.split_point_count);//商
+            int quotient = i / DotNet_Context_Env.split_point_count;//商
             int remainder = i - quotient * DotNet_Context_Env.split_point_count;//余数
 
             for (i = 0; i < quotient; i++)
@@ -2400,8 +2399,8 @@ namespace image_translate
             //确定选择
             if (r == DialogResult.OK)
             {
-                textBox_path_of_picture.Text = fbd.SelectedPath.ToString();
-                Auto_Translate.path_of_Translate_picture = fbd.SelectedPath.ToString();
+                textBox_path_of_picture.Text = fbd.SelectedPath;
+                Auto_Translate.path_of_Translate_picture = fbd.SelectedPath;
                 INIHelper.Write("翻译组件", "路径", Auto_Translate.path_of_Translate_picture);
 
             }
@@ -2424,15 +2423,14 @@ namespace image_translate
         /// </summary>
         private void textBox_path_of_picture_DragDrop(object sender, DragEventArgs e)
         {
-            string temp_file_name = string.Empty;
             //获取拖拽的文件名 
             String[] dragFileName = (String[])e.Data.GetData(DataFormats.FileDrop);
 
             if (dragFileName.Length == 1)
             {
-                System.IO.FileInfo temp_FileInfo = new System.IO.FileInfo(dragFileName[0].ToString());
+                System.IO.FileInfo temp_FileInfo = new System.IO.FileInfo(dragFileName[0]);
 
-                if (temp_FileInfo.Extension.ToUpper() == string.Empty)
+                if (temp_FileInfo.Extension == string.Empty)
                 {
                     textBox_path_of_picture.Text = dragFileName[0];
                 }
@@ -2678,7 +2676,7 @@ namespace image_translate
                             this.textBox_password.Enabled = false;
                             this.button_login.Enabled = false;
                             button_changeuser.Enabled = true;
-                            if (respond != null && respond.id == 0)
+                            if (respond.id == 0)
                             {
                                 this.Text = "AI图片翻译助手(用户:" + DotNet_Context_Env.cell_No + ")_" + respond.obj;
 
@@ -2850,7 +2848,7 @@ namespace image_translate
             string temp = System.Convert.ToString(this.linkLabel_how_to_free.Tag);
             if (temp != null)
             {
-                Process.Start(System.Convert.ToString(temp));
+                Process.Start(temp);
             }
         }
     }
