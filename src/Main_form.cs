@@ -2480,31 +2480,31 @@ namespace image_translate
             // goodid, not by list position.
             if (radioButton_30_count.Checked)
             {
-                goodid = 1;
+                goodid = (int)good_id.count_30;
             }
             if (radioButton_200_count.Checked)
             {
-                goodid = 2;
+                goodid = (int)good_id.count_200;
             }
             if (radioButton_350_count.Checked)
             {
-                goodid = 3;
+                goodid = (int)good_id.count_350;
             }
             if (radioButton_30days.Checked)
             {
-                goodid = 4;
+                goodid = (int)good_id.days_30;
             }
             if (radioButton_180days.Checked)
             {
-                goodid = 5;
+                goodid = (int)good_id.days_180;
             }
             if (radioButton_365days.Checked)
             {
-                goodid = 6;
+                goodid = (int)good_id.days_365;
             }
             if (radioButton_VIP.Checked)
             {
-                goodid = 7;
+                goodid = (int)good_id.days_9999;
             }
             if (DotNet_Context_Env.alist_ofgood_info != null)
             {
