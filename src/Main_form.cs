@@ -234,7 +234,7 @@ namespace image_translate
                                     LogHelper.WriteLine("源=" + item.sourceUrl);
                                     LogHelper.WriteLine("目标=" + item.url);
                                     Uri myUri = new Uri(item.sourceUrl);
-                                    string filename_temp = HttpUtility.UrlDecode(myUri.Segments.Last());
+                                    string server_file_name = HttpUtility.UrlDecode(myUri.Segments.Last());
                                     // The uploaded name is "renrivik38_<index><ext>", so the text
                                     // between the 11-character prefix and the first '.' is the
                                     // index into Auto_Translate.file_names. Example:
@@ -242,11 +242,11 @@ namespace image_translate
                                     // length is 13-0-11=2 and the result is "12". This must keep
                                     // the same naming as upload_file_oss_Thread and
                                     // star_Translate_thread2.
-                                    string temp_id = filename_temp.Substring(filename_temp.IndexOf("renrivik38_") + 11, filename_temp.IndexOf(".") - filename_temp.IndexOf("renrivik38_") - 11);
+                                    string file_index = server_file_name.Substring(server_file_name.IndexOf("renrivik38_") + 11, server_file_name.IndexOf(".") - server_file_name.IndexOf("renrivik38_") - 11);
                                     // The result keeps the original file name inside the language
                                     // folder, so a later run overwrites results that have the same
                                     // name.
-                                    string file_save_name = Path.Combine(aThread_Parameter.folder_name, Path.GetFileName(Auto_Translate.file_names[Convert.ToInt32(temp_id)]));
+                                    string file_save_name = Path.Combine(aThread_Parameter.folder_name, Path.GetFileName(Auto_Translate.file_names[Convert.ToInt32(file_index)]));
                                     // The per-image error code is compared as the string "200".
                                     // Any other value is reported in the log box and the file is
                                     // not downloaded.
@@ -264,11 +264,11 @@ namespace image_translate
                                                 label_Progress.Text = "当前翻译进度:" + Auto_Translate.progress.ToString("f2") + "%";
                                                 textBox_LOG.AppendText(Environment.NewLine);
                                                 textBox_LOG.AppendText(DateTime.Now.ToString() + "文件"
-                                                    + Path.GetFileName(Auto_Translate.file_names[Convert.ToInt32(temp_id)])
+                                                    + Path.GetFileName(Auto_Translate.file_names[Convert.ToInt32(file_index)])
                                                     + "翻译成功,从" + aThread_Parameter.source + "到" + aThread_Parameter.target);
                                             }));
                                             LogHelper.WriteLine(DateTime.Now.ToString() + "文件"
-                                                    + Path.GetFileName(Auto_Translate.file_names[Convert.ToInt32(temp_id)])
+                                                    + Path.GetFileName(Auto_Translate.file_names[Convert.ToInt32(file_index)])
                                                     + "翻译成功,从" + aThread_Parameter.source + "到" + aThread_Parameter.target);
                                         }
                                         catch (Exception e)
@@ -283,8 +283,8 @@ namespace image_translate
                                             this.Invoke(new EventHandler(delegate {
                                                 textBox_LOG.AppendText(Environment.NewLine);
                                                 textBox_LOG.AppendText(DateTime.Now.ToString() + "文件"
-                                                    + Path.GetFileName(Auto_Translate.file_names[Convert.ToInt32(temp_id)])
-                                                    + "翻译失败,从" + aThread_Parameter.source + "到" + aThread_Parameter.target + ",错误码=" + item.errorCode + ",对应服务器名=" + filename_temp);
+                                                    + Path.GetFileName(Auto_Translate.file_names[Convert.ToInt32(file_index)])
+                                                    + "翻译失败,从" + aThread_Parameter.source + "到" + aThread_Parameter.target + ",错误码=" + item.errorCode + ",对应服务器名=" + server_file_name);
                                                 SystemSounds.Exclamation.Play();
                                             }));
 
@@ -303,10 +303,10 @@ namespace image_translate
                     }
                 }
             }
-            catch (Exception e444)
+            catch (Exception ex)
             {
 
-                LogHelper.WriteLine(DateTime.Now.ToString() + "244行" + e444.ToString());
+                LogHelper.WriteLine(DateTime.Now.ToString() + "244行" + ex.ToString());
 
             }
 
@@ -466,7 +466,7 @@ namespace image_translate
             // Expiry of the presigned URI. get_clear_url later removes the query string that
             // carries it.
             var expiration = DateTime.Now.AddHours(1);
-            string temp = Auto_Translate.server_folder_name + "/";
+            string folder_prefix = Auto_Translate.server_folder_name + "/";
 
             // 生成HTTP GET请求的签名URL，适用于生成网页中显示图片的URL。
             string full_url_string = string.Empty;
@@ -476,7 +476,7 @@ namespace image_translate
             if (Auto_Translate.file_names.Length == 1)
             {
                 string file_extension = Path.GetExtension(Auto_Translate.file_names[0]);               
-                full_url_string += get_clear_url(ossClient.GeneratePresignedUri(Auto_Translate.ali_oss_bucket, temp + "renrivik38_" + 0 + file_extension, expiration, SignHttpMethod.Get).ToString());
+                full_url_string += get_clear_url(ossClient.GeneratePresignedUri(Auto_Translate.ali_oss_bucket, folder_prefix + "renrivik38_" + 0 + file_extension, expiration, SignHttpMethod.Get).ToString());
             }
             else
             {
@@ -485,11 +485,11 @@ namespace image_translate
                     string file_extension = Path.GetExtension(Auto_Translate.file_names[i]);
                     if (i == Auto_Translate.file_names.Length - 1)
                     {
-                        full_url_string += get_clear_url(ossClient.GeneratePresignedUri(Auto_Translate.ali_oss_bucket, temp + "renrivik38_" + i + file_extension, expiration, SignHttpMethod.Get).ToString());
+                        full_url_string += get_clear_url(ossClient.GeneratePresignedUri(Auto_Translate.ali_oss_bucket, folder_prefix + "renrivik38_" + i + file_extension, expiration, SignHttpMethod.Get).ToString());
                     }
                     else
                     {
-                        full_url_string = full_url_string + get_clear_url(ossClient.GeneratePresignedUri(Auto_Translate.ali_oss_bucket, temp + "renrivik38_" + i + file_extension, expiration, SignHttpMethod.Get).ToString()) + ",";
+                        full_url_string = full_url_string + get_clear_url(ossClient.GeneratePresignedUri(Auto_Translate.ali_oss_bucket, folder_prefix + "renrivik38_" + i + file_extension, expiration, SignHttpMethod.Get).ToString()) + ",";
                     }
                 }
 
@@ -662,8 +662,8 @@ namespace image_translate
                 this.textBox_LOG.AppendText(DateTime.Now.ToString() + "  请勾选要翻译的目标语言");
                 return;
             }
-            string temp_path = textBox_path_of_picture.Text;
-            if (temp_path == string.Empty)
+            string picture_path = textBox_path_of_picture.Text;
+            if (picture_path == string.Empty)
             {
                 this.textBox_LOG.AppendText(Environment.NewLine);
                 this.textBox_LOG.AppendText(DateTime.Now.ToString() + ",574 图片文件夹不存在");
@@ -671,7 +671,7 @@ namespace image_translate
                 this.button_start_trans.Enabled = true;
                 return;
             }
-            DotNet_Context_Env.path_of_Translate_picture = temp_path;
+            DotNet_Context_Env.path_of_Translate_picture = picture_path;
             if (Directory.Exists(textBox_path_of_picture.Text))
             {
                 // Only the top level of the folder is listed, and every file is counted whatever
@@ -1069,13 +1069,13 @@ namespace image_translate
                 {
                     LogHelper.WriteLine(System.DateTime.Now.ToString() + "程序有启动参数:");
                     LogHelper.WriteLine("参数:个数=" + DotNet_Context_Env.start_up_args.Length);
-                    int tempid = 0;
+                    int arg_index = 0;
                     foreach (string aArg in DotNet_Context_Env.start_up_args)
                     {
-                        LogHelper.WriteLine("参数:" + tempid.ToString() + "=" + aArg);
+                        LogHelper.WriteLine("参数:" + arg_index.ToString() + "=" + aArg);
                         textBox_LOG.AppendText(Environment.NewLine);
-                        textBox_LOG.AppendText(DateTime.Now.ToString() + "存在启动参数" + tempid.ToString() + "=" + aArg);
-                        tempid++;
+                        textBox_LOG.AppendText(DateTime.Now.ToString() + "存在启动参数" + arg_index.ToString() + "=" + aArg);
+                        arg_index++;
                     }
                     // Expects two arguments: the previous process id and the old program folder.
                     int last_process_pid = Convert.ToInt32(DotNet_Context_Env.start_up_args[0]);
@@ -1305,12 +1305,12 @@ namespace image_translate
             if (DotNet_Context_Env.last_bord_info_id!= 0)
             {
                 default_value = "0";
-                last_bord_info_id = INIHelper.Read("公示板", "内容", default_value);
+                string stored_bord_info = INIHelper.Read("公示板", "内容", default_value);
                 // The text is stored with literal \r and \n escape pairs and becomes real line
                 // breaks only for display.
-                last_bord_info_id = last_bord_info_id.Replace("\\r", "\r");
-                last_bord_info_id = last_bord_info_id.Replace("\\n", "\n");
-                DotNet_Context_Env.bord_info = last_bord_info_id;
+                stored_bord_info = stored_bord_info.Replace("\\r", "\r");
+                stored_bord_info = stored_bord_info.Replace("\\n", "\n");
+                DotNet_Context_Env.bord_info = stored_bord_info;
             }
 
 
@@ -1503,16 +1503,16 @@ namespace image_translate
             DotNet_Context_Env.Is_busy = true;
             Thread_Parameter aThread_Parameter = (Thread_Parameter)arg;
             
-            int temp_int = -1, i;
+            int queue_reply = -1, i;
             int  queue_try_count = 10;
             // The server answers -1 for a connection failure, a positive number to ask for a wait
             // in units of 100 ms, and 0 to proceed. There are at most 10 attempts. Example: a
             // reply of 15 waits 1.5 s before asking again.
-            while (queue_try_count>0 &&temp_int!=0)
+            while (queue_try_count>0 &&queue_reply!=0)
             {
                 queue_try_count--;
-                temp_int = Auto_Translate.httpRequest_queue_up();
-                if (temp_int == -1)
+                queue_reply = Auto_Translate.httpRequest_queue_up();
+                if (queue_reply == -1)
                 {
                     this.Invoke(new EventHandler(delegate {
                         textBox_LOG.AppendText(Environment.NewLine);
@@ -1522,25 +1522,25 @@ namespace image_translate
                     SystemSounds.Exclamation.Play();
                     return;
                 }
-                else if (temp_int > 0)
+                else if (queue_reply > 0)
                 {
-                    Thread.Sleep(temp_int*100);
+                    Thread.Sleep(queue_reply*100);
                     this.Invoke(new EventHandler(delegate {
                         textBox_LOG.AppendText(Environment.NewLine);
-                        textBox_LOG.AppendText(DateTime.Now.ToString() + ",服务器排队中..." + "延长" + (temp_int*100).ToString() + "毫秒");
+                        textBox_LOG.AppendText(DateTime.Now.ToString() + ",服务器排队中..." + "延长" + (queue_reply*100).ToString() + "毫秒");
                     }));
                 }
-                LogHelper.WriteLog(DateTime.Now.ToString()+ ",服务器排队中..." + "延长" + (temp_int * 100).ToString() + "毫秒");
+                LogHelper.WriteLog(DateTime.Now.ToString()+ ",服务器排队中..." + "延长" + (queue_reply * 100).ToString() + "毫秒");
 
             }
 
             // All 10 attempts were used without getting 0, so the round is abandoned before
             // anything is uploaded or charged.
-            if(queue_try_count <= 0 && temp_int != 0)
+            if(queue_try_count <= 0 && queue_reply != 0)
             {
                 this.Invoke(new EventHandler(delegate {
                     textBox_LOG.AppendText(Environment.NewLine);
-                    textBox_LOG.AppendText(DateTime.Now.ToString() + ",服务器排队中..." + "出问题" + temp_int.ToString() + "秒");
+                    textBox_LOG.AppendText(DateTime.Now.ToString() + ",服务器排队中..." + "出问题" + queue_reply.ToString() + "秒");
                 }));
                 DotNet_Context_Env.Is_busy = false;
                 SystemSounds.Exclamation.Play();
@@ -1643,7 +1643,7 @@ namespace image_translate
                 textBox_LOG.AppendText(DateTime.Now.ToString() + "翻译图片上传成功,共上传了" + Auto_Translate.alist_of_Thread.Count.ToString() + "张");
             }));
             int target_count = 0;
-            string temp_lang= string.Empty;
+            string target_langs= string.Empty;
 
             string default_value = "0";
             // Read back from the INI file, which the click handler has already written from
@@ -1670,7 +1670,7 @@ namespace image_translate
                     }
                 }
 
-                temp_lang += "th,";
+                target_langs += "th,";
                 target_count++;
             }
             if (checkBox_ko.Checked && radioButton_cn.Checked)
@@ -1691,7 +1691,7 @@ namespace image_translate
                     }
                 }
 
-                temp_lang += "ko,";
+                target_langs += "ko,";
                 target_count++;
             }
             if (checkBox_myl.Checked && radioButton_cn.Checked)
@@ -1712,7 +1712,7 @@ namespace image_translate
                     }
                 }
 
-                temp_lang += "ms,";
+                target_langs += "ms,";
                 target_count++;
             }
             if (checkBox_vnl.Checked && radioButton_cn.Checked)
@@ -1733,7 +1733,7 @@ namespace image_translate
                     }
                 }
 
-                temp_lang += "vi,";
+                target_langs += "vi,";
                 target_count++;
             }
             if (checkBox_zh_TW.Checked && radioButton_cn.Checked)
@@ -1754,7 +1754,7 @@ namespace image_translate
                     }
                 }
 
-                temp_lang += "zh-TW,";
+                target_langs += "zh-TW,";
                 target_count++;
             }
             if (checkBox_jpl.Checked && radioButton_cn.Checked)
@@ -1775,7 +1775,7 @@ namespace image_translate
                     }
                 }
 
-                temp_lang += "ja,";
+                target_langs += "ja,";
                 target_count++;
             }
 
@@ -1797,7 +1797,7 @@ namespace image_translate
                     }
                 }
 
-                temp_lang += "id,";
+                target_langs += "id,";
                 target_count++;
             }
             if (checkBox_enl.Checked && radioButton_cn.Checked)
@@ -1818,7 +1818,7 @@ namespace image_translate
                     }
                 }
 
-                temp_lang += "en,";
+                target_langs += "en,";
                 target_count++;
             }
             if (checkBox_zh.Checked && radioButton_cn.Checked == false)
@@ -1839,7 +1839,7 @@ namespace image_translate
                     }
                 }
 
-                temp_lang += "zh,";
+                target_langs += "zh,";
                 target_count++;
             }
             if (checkBox_porl.Checked)
@@ -1860,7 +1860,7 @@ namespace image_translate
                     }
                 }
 
-                temp_lang += "pt,";
+                target_langs += "pt,";
                 target_count++;
             }
             if (checkBox_es.Checked)
@@ -1881,7 +1881,7 @@ namespace image_translate
                     }
                 }
 
-                temp_lang += "es,";
+                target_langs += "es,";
                 target_count++;
             }
             if (checkBox_ru.Checked)
@@ -1902,14 +1902,14 @@ namespace image_translate
                     }
                 }
 
-                temp_lang += "ru,";
+                target_langs += "ru,";
                 target_count++;
             }
 
             this.Invoke(new EventHandler(delegate {
 
                 textBox_LOG.AppendText(Environment.NewLine);
-                textBox_LOG.AppendText(DateTime.Now.ToString() + "翻译文件夹准备完成,翻译引擎启动,翻译" + temp_lang + "等语言");
+                textBox_LOG.AppendText(DateTime.Now.ToString() + "翻译文件夹准备完成,翻译引擎启动,翻译" + target_langs + "等语言");
             }));
             LogHelper.WriteLine(DateTime.Now.ToString("yyyy-MM-dd_HH:mm:ss:fff毫秒") + "开始启动图片翻译线程");
 
@@ -2035,7 +2035,7 @@ namespace image_translate
                 Aliyun.OSS.Common.ClientConfiguration config = new Aliyun.OSS.Common.ClientConfiguration();
                 config.Protocol = Protocol.Https;
                 OssClient ossClient = new OssClient(Auto_Translate.ali_oss_endpoint, Auto_Translate.ali_AccessKey_ID, Auto_Translate.ali_AccessKey_Secret, config);
-                string temp = Auto_Translate.server_folder_name + "/";
+                string folder_prefix = Auto_Translate.server_folder_name + "/";
                 List<string> remote_objectNames = new List<string>();
                 int index = 0;
                 string key="";
@@ -2045,7 +2045,7 @@ namespace image_translate
                 for (index = 0; index < Auto_Translate.file_names.Length; index++)
                 {
                     string file_extension2 = Path.GetExtension(Auto_Translate.file_names[index]);
-                    key = temp + "renrivik38_" + index.ToString() + file_extension2;
+                    key = folder_prefix + "renrivik38_" + index.ToString() + file_extension2;
                     remote_objectNames.Add(key);
                 }
 
@@ -2057,7 +2057,7 @@ namespace image_translate
                 if (result.Keys == null)
                 {
                     LogHelper.WriteLine(DateTime.Now + "oss删除成功了");
-                    ossClient.DeleteObject(Auto_Translate.ali_oss_bucket, temp);
+                    ossClient.DeleteObject(Auto_Translate.ali_oss_bucket, folder_prefix);
                     LogHelper.WriteLine(DateTime.Now + "oss目录删除成功");
                 }
                     
@@ -2194,7 +2194,7 @@ namespace image_translate
         /// </summary>
         public void get_client_notify_Thread(object Threaddata)
         {
-            Random ro = new Random();
+            Random random = new Random();
             int i = 1;
 
             while (DotNet_Context_Env.need_to_die == false)
@@ -2207,7 +2207,7 @@ namespace image_translate
                     // check is retried after about 3.0–4.8 s instead of polling.
                     if (DotNet_Context_Env.Is_busy)
                     {
-                        i = i - ro.Next(15, 25);
+                        i = i - random.Next(15, 25);
                         continue;
                     }
                     else
@@ -2257,8 +2257,8 @@ namespace image_translate
         public void get_goodsinfo_Thread(object Threaddata)
         {
             string default_value = "00000000000";
-            string cp= INIHelper.Read("用户信息", "手机号", default_value);
-            if (cp != "00000000000")
+            string stored_cell_No= INIHelper.Read("用户信息", "手机号", default_value);
+            if (stored_cell_No != "00000000000")
             {
                 Json_Respond_UnifyData balane_respond = Auto_Translate.httpRequest_Inquiry_balance();
                 // For the balance query, id 0 means success. The permission query uses 1 for
@@ -2277,11 +2277,11 @@ namespace image_translate
                 }
             }
 
-            string temp = Auto_Translate.httpRequest_Get_learning_url();
-            if (temp != null)
+            string learning_url = Auto_Translate.httpRequest_Get_learning_url();
+            if (learning_url != null)
             {
                 this.Invoke(new EventHandler(delegate {
-                    this.linkLabel_how_to_use.Tag = temp;
+                    this.linkLabel_how_to_use.Tag = learning_url;
                 }));
             }
 
@@ -2340,10 +2340,10 @@ namespace image_translate
                 try
                 {
                     OssClient ossClient = new OssClient(Auto_Translate.ali_oss_endpoint, Auto_Translate.ali_AccessKey_ID, Auto_Translate.ali_AccessKey_Secret);
-                    string temp = Auto_Translate.server_folder_name + "/" + remote_name;
+                    string object_key = Auto_Translate.server_folder_name + "/" + remote_name;
                     // The object key is "<server folder>/renrivik38_<id><ext>". The translation URL
                     // list and the cleanup rebuild exactly this key.
-                    ossClient.PutObject(Auto_Translate.ali_oss_bucket, temp, rename_str);
+                    ossClient.PutObject(Auto_Translate.ali_oss_bucket, object_key, rename_str);
                     LogHelper.WriteLine(DateTime.Now.ToString() + "oss上传成功" + aThread_Parameter.file_name_needupload + "更名为:"+ rename_str);
                 }
                 catch (Exception e_ali)
@@ -2474,7 +2474,7 @@ namespace image_translate
                 return;
             }
             int goodid = 0;
-            string temp_str = string.Empty;
+            string good_describe = string.Empty;
             int good_price = 0;
             // Maps the selected button to goodid 1–7. The price and description are looked up by
             // goodid, not by list position.
@@ -2512,7 +2512,7 @@ namespace image_translate
                 {
                     if (goodid == item.goodid)
                     {
-                        temp_str = item.describe;
+                        good_describe = item.describe;
                         good_price = item.price;
                         break;
                     }
@@ -2522,7 +2522,7 @@ namespace image_translate
             
             // The order number is "<time>_<phone>_<goodid>", so it carries the user and the plan.
             string out_trade_No = DotNet_Context_Env.get_time_strnow()+ "_"+ DotNet_Context_Env.cell_No+ "_" + goodid.ToString();
-            scan_to_pay sca_To_Pay = new scan_to_pay(temp_str, out_trade_No, good_price, 180,goodid);
+            scan_to_pay sca_To_Pay = new scan_to_pay(good_describe, out_trade_No, good_price, 180,goodid);
             sca_To_Pay.ShowDialog();
             // The balance is refreshed only after the payment dialog reports success.
             if (sca_To_Pay.pay_succeed == true)
@@ -2713,10 +2713,10 @@ namespace image_translate
 
         private void linkLabel_how_to_use_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string temp = System.Convert.ToString(this.linkLabel_how_to_use.Tag);
+            string link = System.Convert.ToString(this.linkLabel_how_to_use.Tag);
             Uri link_uri;
             // The tag comes from the server, so only absolute http or https addresses are opened.
-            if (temp != null && Uri.TryCreate(temp, UriKind.Absolute, out link_uri)
+            if (link != null && Uri.TryCreate(link, UriKind.Absolute, out link_uri)
                 && (link_uri.Scheme == Uri.UriSchemeHttp || link_uri.Scheme == Uri.UriSchemeHttps))
             {
                 Process.Start(link_uri.AbsoluteUri);
@@ -2845,10 +2845,10 @@ namespace image_translate
 
         private void linkLabel_how_to_free_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string temp = System.Convert.ToString(this.linkLabel_how_to_free.Tag);
-            if (temp != null)
+            string link = System.Convert.ToString(this.linkLabel_how_to_free.Tag);
+            if (link != null)
             {
-                Process.Start(temp);
+                Process.Start(link);
             }
         }
     }
